@@ -1,0 +1,542 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Runtime.Versioning;
+using System.Security;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.UI.WebControls.WebParts;
+using Microsoft.SharePoint;
+using Microsoft.SharePoint.WebControls;
+using Microsoft.SharePoint.Utilities;
+namespace ObnoRia.LANTAVOForm
+{
+    [ToolboxItemAttribute(false)]
+    public partial class LANTAVOForm : WebPart
+    {
+        public override EditorPartCollection CreateEditorParts()
+        {
+            List<EditorPart> editors = new List<EditorPart>();
+            Code.WPEdit editor = new Code.WPEdit();
+            editor.ID = this.ID + "_sampleEditorPart";
+            editor.Title = "انتخاب ستون های خواسته شده";
+            editors.Add(editor);
+            return new EditorPartCollection(base.CreateEditorParts(), editors);
+        }
+        public string _masterlist { get; set; }
+        public string _Detaillsit { get; set; }
+        public string _AzmonList { get; set; }
+        public string _AzmonDetail { get; set; }
+        public string _codeazmoon { get; set; }
+        public string _typeazmmon { get; set; }
+        public string _PerGuid { get; set; }
+        protected override void OnInit(EventArgs e)
+        {
+ 
+            base.OnInit(e);
+            InitializeControl();
+        }
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            try
+            {
+                var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
+                var itemAzmonID= this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
+                var itemAzmoncod = this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
+                var AzmonListobj = currentthWeb.Lists[new Guid(this._AzmonList)];
+                var masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
+               
+                var currentfront = SPContext.Current.Web;
+                SPQuery QAzmon;
+              
+                SPListItemCollection itemsAzmon;
+                if (!Page.IsPostBack)
+                {
+                  
+                    QAzmon = new SPQuery();
+                    bool PermissionPeople = false;
+                    /// set info azmon
+                    if (string.IsNullOrEmpty(itemAzmonID))
+                    {
+
+                        if (string.IsNullOrEmpty(itemAzmoncod))
+                        {
+                                
+                                    QAzmon.Query = "<Where><And><Eq><FieldRef Name='TypeQuestion' /><Value Type='Text'>" + _typeazmmon + "</Value></Eq><Eq><FieldRef Name='CodeQuestion' /><Value Type='Text'>" + _codeazmoon + "</Value></Eq></And></Where>";
+                               
+                        }
+                        else if (!string.IsNullOrEmpty(itemAzmoncod))
+                        {
+                            QAzmon.Query = "<Where><Eq><FieldRef Name='CodeQuestion' /><Value Type='Text'>" + SecurityElement.Escape(itemAzmoncod) + "</Value></Eq></Where>";
+                        }
+                        itemsAzmon = AzmonListobj.GetItems(QAzmon);
+                        
+                        if (itemsAzmon.Count != 0)
+                        {
+                            Ldestxt.Text = itemsAzmon[0]["Description"] != null ? itemsAzmon[0]["Description"].ToString() : "";
+                            HiHasitem.Value = itemsAzmon[0]["Mtimes"] != null ? Convert.ToBoolean(itemsAzmon[0]["Mtimes"].ToString()).ToString().ToLower() : "false";
+                            LDescriptn.Text = txtAzmon.Text = itemsAzmon[0].Title;
+                            txtAzmon.Text = _typeazmmon + " " + itemsAzmon[0].Title;
+                            Ltime.Text = itemsAzmon[0]["Time"] != null ? "<div>مدت شرکت در این آزمون " + itemsAzmon[0]["Time"].ToString() + " دقیقه می باشد</div>" : "";
+                            HFTimer.Value = itemsAzmon[0]["Time"] != null ? itemsAzmon[0]["Time"].ToString() : "";
+                            LDescriptn.ToolTip = itemsAzmon[0].ID.ToString();
+                            PermissionPeople = itemsAzmon[0]["PermissionAllPeople"] != null ? Convert.ToBoolean(itemsAzmon[0]["PermissionAllPeople"].ToString()) : false;
+                            SAdescription.Visible = true;
+                            itemAzmonID = itemsAzmon[0].ID.ToString();
+                              
+                        }
+                    }
+                    else
+                    {
+                        SPListItem itemsAzmone = AzmonListobj.GetItemById(Convert.ToInt32(itemAzmonID));
+                      
+                        _codeazmoon = itemsAzmone["CodeQuestion"] != null ? itemsAzmone["CodeQuestion"].ToString() : "";
+                        Ldestxt.Text = itemsAzmone["Description"] != null ? itemsAzmone["Description"].ToString() : "";
+                        Ltime.Text = itemsAzmone["Time"] != null ? "<div>مدت شرکت در این مسابقه " + itemsAzmone["Time"].ToString() + " دقیقه می باشد</div>" : "";
+                        PermissionPeople = itemsAzmone["PermissionAllPeople"] != null ? Convert.ToBoolean(itemsAzmone["PermissionAllPeople"].ToString()) : false;
+                        LDescriptn.Text = txtAzmon.Text = itemsAzmone.Title;
+                        LDescriptn.ToolTip = itemsAzmone.ID.ToString();
+                        itemAzmonID = itemsAzmone.ID.ToString();
+                        HFTimer.Value = itemsAzmone["Time"] != null ? itemsAzmone["Time"].ToString() : "";
+                        SAdescription.Visible = true;
+                    }
+
+                    // cheak is one people
+                    QAzmon = new SPQuery();
+                    if (!PermissionPeople && !string.IsNullOrEmpty(this._PerGuid))
+                    {
+                        
+                        var ListPermissinObj = currentthWeb.Lists[new Guid(this._PerGuid)];
+                        string StripUsername = StripDomain(currentfront.CurrentUser.LoginName);
+                        QAzmon.Query = "<Where><And><Eq><FieldRef Name='Title' /><Value Type='Text'>" + StripUsername + "</Value></Eq><Eq><FieldRef Name='ExamLkp' LookupId='TRUE' /><Value Type='Lookup'>" + itemAzmonID 
+                     
+                                 
+                            + "</Value></Eq></And></Where>";
+                        SPListItemCollection itemsPermissin = ListPermissinObj.GetItems(QAzmon);
+                        if(itemsPermissin.Count==0)
+                        {
+                            txtmssage.Text = "شما مجوز شرکت در این " + _typeazmmon + " را ندارید.";
+                            SAdescription.Visible = false;
+                            showsoalatNazar.Visible = false;
+                            massageshow.Visible = true;
+                        }
+                    }
+                
+                }
+                if (!string.IsNullOrEmpty(itemAzmoncod))
+                {
+                    _codeazmoon = itemAzmoncod;
+                }
+                QAzmon = new SPQuery();
+                QAzmon.Query = "<Where><And><Eq><FieldRef Name='CodeMeli' /><Value Type='Text'>"+StripDomain(SPContext.Current.Web.CurrentUser.LoginName)+"</Value></Eq><Or><Eq><FieldRef Name='CodeQuestion' /><Value Type='Text'>" + SecurityElement.Escape(_codeazmoon) + "</Value></Eq>"+
+                               " <Eq><FieldRef Name='IDQuestion' /><Value Type='Text'>" + SecurityElement.Escape(itemAzmonID)+ "</Value></Eq>" 
+                                 + "</Or></And></Where>";
+                masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
+                itemsAzmon = masterlistobj.GetItems(QAzmon);
+                if (itemsAzmon.Count != 0)
+                {
+                    txtmssage.Text = "شما قبلا در مسابقه شرکت نموده اید.";
+                    SAdescription.Visible = false;
+                    showsoalatNazar.Visible = false;
+                    massageshow.Visible = true;
+                }
+
+            }
+            catch
+            {
+                
+                
+            }
+        }
+        protected void btnSnd_Click(object sender, EventArgs e)
+        {
+            string azmonCode=this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
+            string itemAzmonID = this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
+
+            var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
+            if (azmonCode != "")
+            {
+                _codeazmoon = azmonCode;
+            }
+            else if (!string.IsNullOrEmpty(itemAzmonID))
+            {
+                var AzmonListobj = currentthWeb.Lists[new Guid(this._AzmonList)];
+                var itemsAzmone = AzmonListobj.GetItemById(Convert.ToInt32(itemAzmonID));
+                _codeazmoon = itemsAzmone["CodeQuestion"] != null ? itemsAzmone["CodeQuestion"].ToString() : "";
+            }
+           
+            var masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
+            var ListDetaillsit = currentthWeb.Lists[new Guid(this._Detaillsit)];
+            string currentUserCode = StripDomain(SPContext.Current.Web.CurrentUser.LoginName);
+            SPListItem itemmaster = null;
+            if (!string.IsNullOrEmpty(Hitemid.Value))
+            {
+                itemmaster = masterlistobj.GetItemById(Convert.ToInt32(Hitemid.Value));
+                if (!string.Equals(Convert.ToString(itemmaster["CodeMeli"]), currentUserCode, StringComparison.Ordinal))
+                {
+                    itemmaster = null;
+                }
+            }
+            if (itemmaster == null)
+            {
+                itemmaster = masterlistobj.AddItem();
+            }
+            
+            itemmaster["Title"] = txtAzmon.Text.Length < 254 ? txtAzmon.Text : txtAzmon.Text.Substring(0, 254);
+            itemmaster["IDQuestion"] = LDescriptn.ToolTip;
+            itemmaster["TypeQuestion"] = _typeazmmon;
+            itemmaster["CodeQuestion"] =_codeazmoon;
+            itemmaster["CodeMeli"] = currentUserCode;
+            itemmaster.Update();
+            var itemmasterID = itemmaster.ID;
+                 
+            int SumValues=0;
+            int SumScores=0;
+            if (_typeazmmon == "مسابقه")
+            {
+
+                for (int i = 0; i < Repeater1.Items.Count; i++)
+                {
+                    Label lSolat = (Label)Repeater1.Items[i].FindControl("lSolat");
+                    Repeater Rgozineha = (Repeater)Repeater1.Items[i].FindControl("Repeater2");
+                    for (int j = 0; j < Rgozineha.Items.Count; j++)
+                    {
+                        Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
+                        RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
+                        if (Rchecked.Checked)
+                        {
+                            itemmaster = ListDetaillsit.AddItem();
+                            itemmaster["Title"] = lSolat.Text.Length > 254 ? lSolat.Text.Substring(0, 253) : lSolat.Text;
+                            itemmaster["FullQ"] = lSolat.Text;
+                            itemmaster["Answer"] = LGozineha.Text;
+                            itemmaster["Value"] = LGozineha.ToolTip;
+                            itemmaster["Score"] = LGozineha.CssClass;
+
+                         
+                            SumValues =(!string.IsNullOrEmpty(LGozineha.ToolTip) ?  Convert.ToInt32(LGozineha.ToolTip) : 0)+SumValues;
+                            SumScores = (!string.IsNullOrEmpty(LGozineha.CssClass) ? Convert.ToInt32(LGozineha.CssClass):0) +SumScores;
+                            itemmaster["MasterID"] = itemmasterID;
+                            itemmaster["CodeQuestion"] = _codeazmoon;
+                            itemmaster.Update();
+                        }
+                    }
+                }
+            }
+            else
+            {
+                for (int i = 0; i < Repeater3.Items.Count; i++)
+                {
+                    Label lSolat = (Label)Repeater3.Items[i].FindControl("lSolat");
+                    Repeater Rgozineha = (Repeater)Repeater3.Items[i].FindControl("Repeater4");
+                    for (int j = 0; j < Rgozineha.Items.Count; j++)
+                    {
+                        Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
+                        RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
+                        if (Rchecked.Checked)
+                        {
+                            itemmaster = ListDetaillsit.AddItem();
+                            itemmaster["Title"] = lSolat.Text.Length > 254 ? lSolat.Text.Substring(0, 253) : lSolat.Text;
+                            itemmaster["FullQ"] = lSolat.Text;
+                            itemmaster["Answer"] = LGozineha.Text;
+                            itemmaster["Value"] = LGozineha.ToolTip;
+                            itemmaster["Score"] = LGozineha.CssClass;
+                            SumValues = (!string.IsNullOrEmpty(LGozineha.CssClass) ? Convert.ToInt32(LGozineha.CssClass) : 0) + SumValues;
+                            SumScores = (!string.IsNullOrEmpty(LGozineha.ToolTip) ? Convert.ToInt32(LGozineha.ToolTip) : 0) + SumScores;
+                            itemmaster["MasterID"] = itemmasterID;
+                            itemmaster["CodeQuestion"] = _codeazmoon;
+                            itemmaster.Update();
+                        }
+                    }
+                }
+            }
+            itemmaster = masterlistobj.GetItemById(itemmasterID);
+            itemmaster["SumValues"] = SumValues;
+            itemmaster["SumScores"] = SumScores;
+            itemmaster.Update();
+            txtmssage.Text = "اطلاعات شما با موفقیت ارسال گردید.";
+            SAdescription.Visible = false;
+            showsoalatNazar.Visible = false;
+            massageshow.Visible = true;
+ 
+        }
+        public void saveitem()
+        {
+            string azmonCode = this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
+            string itemAzmonID = this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
+           
+
+            var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
+            if (azmonCode != "")
+            {
+                _codeazmoon = azmonCode;
+                
+            }
+            else if (!string.IsNullOrEmpty(itemAzmonID))
+            {
+                var AzmonListobj = currentthWeb.Lists[new Guid(this._AzmonList)];
+                var itemsAzmone = AzmonListobj.GetItemById(Convert.ToInt32(itemAzmonID));
+                _codeazmoon = itemsAzmone["CodeQuestion"] != null ? itemsAzmone["CodeQuestion"].ToString() : "";
+            }
+          
+
+            var masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
+            var ListDetaillsit = currentthWeb.Lists[new Guid(this._Detaillsit)];
+            SPListItem itemmaster = masterlistobj.AddItem();
+            itemmaster["IDQuestion"] = LDescriptn.ToolTip;
+            itemmaster["TypeQuestion"] = _typeazmmon;
+            itemmaster["CodeQuestion"] = _codeazmoon;
+            itemmaster["CodeMeli"] = StripDomain(SPContext.Current.Web.CurrentUser.LoginName);
+           itemmaster["Title"] = txtAzmon.Text.Length < 253 ? txtAzmon.Text : txtAzmon.Text.Substring(0, 252);
+           itemmaster.Update();
+           int itemmasterID = itemmaster.ID;
+            Hitemid.Value = itemmasterID.ToString();
+        }
+
+        // get web
+        private SPWeb GetElevatedWeb(SPWeb web)
+        {
+            SPSecurity.RunWithElevatedPrivileges(delegate ()
+            {
+                web = new SPSite(web.Site.ID).OpenWeb(web.ID);
+                web.AllowUnsafeUpdates = true;
+            });
+            return web;
+        }
+        // strip Domain
+        public static string StripDomain(string username)
+        {
+            var indexOfBackslash = username.IndexOf('\\');
+            return indexOfBackslash != -1 ? username.Substring(indexOfBackslash + 1) : username;
+        }
+        protected void btnAzoom_Click(object sender, EventArgs e)
+        {
+            if (!massageshow.Visible)
+            {
+                SAdescription.Visible = false;
+                showsoalatNazar.Visible = true;
+                var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
+                var listDetail = currentthWeb.Lists[new Guid(this._AzmonDetail)];
+                var QList17 = new SPQuery();
+                QList17.Query = "<Where><Eq><FieldRef Name='MasterQuestion' LookupId='TRUE' /><Value Type='Lookup'>" + LDescriptn.ToolTip + "</Value></Eq></Where>";
+                var itemListDetail = listDetail.GetItems(QList17);
+                var List17 = new List<List17>();
+                var List17Anser = new List<List17Anser>();
+                foreach (SPListItem item in itemListDetail)
+                {
+                    List17.Add(new List17()
+                    {
+                        Question = item["Question"] != null ? item["Question"].ToString() : "",
+                        QuestionID = item["MasterQuestion"] != null ? new SPFieldLookupValue(item["MasterQuestion"].ToString()).LookupId : 0,
+                        ID = item.ID,
+                      
+                        
+                    });
+                   
+                    if (item["TextAnswer1"] != null)
+                    {
+                        List17Anser.Add(new List17Anser
+                        {
+                            Question = item["Question"] != null ? item["Question"].ToString() : "",
+                            QuestionID = item.ID,
+                            Score = item["Score1"] != null ? item["Score1"].ToString() : "",
+                            TextAnswer = item["TextAnswer1"] != null ? item["TextAnswer1"].ToString() : "",
+                            Value = item["Value1"] != null ? item["Value1"].ToString() : ""
+                        });
+                    }
+                    if (item["TextAnswer2"] != null)
+                    {
+                        List17Anser.Add(new List17Anser
+                        {
+                            Question = item["Question"] != null ? item["Question"].ToString() : "",
+                            QuestionID = item.ID,
+                            Score = item["Score2"] != null ? item["Score2"].ToString() : "",
+                            TextAnswer = item["TextAnswer2"] != null ? item["TextAnswer2"].ToString() : "",
+                            Value = item["Value2"] != null ? item["Value2"].ToString() : ""
+                        });
+                    }
+                    if (item["TextAnswer3"] != null)
+                    {
+                        List17Anser.Add(new List17Anser
+                        {
+                            Question = item["Question"] != null ? item["Question"].ToString() : "",
+                            QuestionID = item.ID,
+                            Score = item["Score3"] != null ? item["Score3"].ToString() : "",
+                            TextAnswer = item["TextAnswer3"] != null ? item["TextAnswer3"].ToString() : "",
+                            Value = item["Value3"] != null ? item["Value3"].ToString() : ""
+                        });
+                    }
+                    if (item["TextAnswer4"] != null)
+                    {
+                        List17Anser.Add(new List17Anser
+                        {
+                            Question = item["Question"] != null ? item["Question"].ToString() : "",
+                            QuestionID = item.ID,
+                            Score = item["Score4"] != null ? item["Score4"].ToString() : "",
+                            TextAnswer = item["TextAnswer4"] != null ? item["TextAnswer4"].ToString() : "",
+                            Value = item["Value4"] != null ? item["Value4"].ToString() : ""
+                        });
+                    }
+                    if (item["TextAnswer5"] != null)
+                    {
+                        List17Anser.Add(new List17Anser
+                        {
+                            Question = item["Question"] != null ? item["Question"].ToString() : "",
+                            QuestionID = item.ID,
+                            Score = item["Score5"] != null ? item["Score5"].ToString() : "",
+                            TextAnswer = item["TextAnswer5"] != null ? item["TextAnswer5"].ToString() : "",
+                            Value = item["Value5"] != null ? item["Value5"].ToString() : ""
+                        });
+                    }
+
+
+                }
+              
+             
+                if (_typeazmmon == "مسابقه")
+                {
+                    string[] Alef = { "الف", "ب", "ج", "د", "ه" };
+                    Repeater1.DataSource = List17;
+                    Repeater1.DataBind();
+                    for (int i = 0; i < List17.Count; i++)
+                    {
+                        Label lSolat = (Label)Repeater1.Items[i].FindControl("lSolat");
+                        Repeater Rgozineha = (Repeater)Repeater1.Items[i].FindControl("Repeater2");
+                        Label NumberSoal = (Label)Repeater1.Items[i].FindControl("NumberSoal");
+                        NumberSoal.Text = (i + 1).ToString();
+                        lSolat.Text = List17[i].Question;
+                        lSolat.ToolTip = List17[i].QuestionID.ToString();
+                        var List = List17Anser.FindAll(m => m.QuestionID == List17[i].ID);
+
+                        Rgozineha.DataSource = List;
+                        Rgozineha.DataBind();
+                        for (int j = 0; j < List.Count; j++)
+                        {
+                            switch (j)
+                            {
+                                case 0:
+                                    Alef[0] = "الف";
+                                    break;
+                                case 1:
+                                    Alef[0] = "ب";
+                                    break;
+                                case 2:
+                                    Alef[0] = "ج";
+                                    break;
+                                case 3:
+                                    Alef[0] = "د";
+                                    break;
+                                case 4:
+                                    Alef[0] = "ه";
+                                    break;
+                            }
+                            Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
+                            RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
+                            Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
+                            LGozineha.Text = List[j].TextAnswer;
+                            LGozineha.ToolTip = List[j].Score;
+                            LGozineha.CssClass = List[j].Value;
+                            LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + List[j].TextAnswer + "</td></tr></table></label>";
+                            var onclickchecked1 = "SetUniqueRadioButton('Repeater2.*valid" + List17[i].ID + "',this)";
+                            Rchecked.Attributes.Add("onclick", onclickchecked1);
+                            Rchecked.GroupName = "valid" + List17[i].ID;
+                        }
+
+                    }
+
+                    if (!string.IsNullOrEmpty(HFTimer.Value))
+                    {
+                        TimeShow.Visible = true;
+                                
+                                   Ltimerlttxt.Text = "<input type=\"hidden\" id=\"set-time\" value=\"" + HFTimer.Value + "\"/>";
+                                if(HiHasitem.Value!="false")  saveitem();
+                    }
+                }
+                else
+                {
+                    Repeater3.DataSource = List17;
+                    Repeater3.DataBind();
+                    string[] Alef = { "الف", "ب", "ج", "د", "ه" };
+                    for (int i = 0; i < List17.Count; i++)
+                    {
+                        Label lSolat = (Label)Repeater3.Items[i].FindControl("lSolat");
+                        Repeater Rgozineha = (Repeater)Repeater3.Items[i].FindControl("Repeater4");
+                        Label NumberSoal = (Label)Repeater3.Items[i].FindControl("NumberSoal");
+                        NumberSoal.Text = (i + 1).ToString();
+                        lSolat.Text = List17[i].Question;
+                        lSolat.ToolTip = List17[i].QuestionID.ToString();
+                        var List = List17Anser.FindAll(m => m.QuestionID == List17[i].ID);
+
+                        Rgozineha.DataSource = List;
+                        Rgozineha.DataBind();
+                        for (int j = 0; j < List.Count; j++)
+                        {
+                            switch (j)
+                            {
+                                case 0:
+                                    Alef[0] = "الف";
+                                    break;
+                                case 1:
+                                    Alef[0] = "ب";
+                                    break;
+                                case 2:
+                                    Alef[0] = "ج";
+                                    break;
+                                case 3:
+                                    Alef[0] = "د";
+                                    break;
+                                case 4:
+                                    Alef[0] = "ه";
+                                    break;
+                            }
+                            Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
+                            RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
+                            Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
+                            LGozineha.Text =  List[j].TextAnswer;
+                            LGozineha.ToolTip =  List[j].Score;
+                            LGozineha.CssClass =List[j].Value;
+                              LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + List[j].TextAnswer + "</td></tr></table></label>";
+                            
+                            var onclickchecked1 = "SetUniqueRadioButton('Repeater4.*valid" + List17[i].ID + "',this)";
+                            Rchecked.Attributes.Add("onclick", onclickchecked1);
+                            Rchecked.GroupName = "valid" + List17[i].ID;
+                        }
+
+                    }
+                    if (!string.IsNullOrEmpty(HFTimer.Value))
+                    {
+                        TimeShow.Visible = true;
+                        Ltimerlttxt.Text = "<input type=\"hidden\" id=\"set-time\" value=\"" + HFTimer.Value + "\"/>";
+                        if (HiHasitem.Value != "false") saveitem();
+                    }
+                }
+
+            }
+            
+        }
+        public class List17
+        {
+            public string Question { get; set; }
+            public int QuestionID { get; set; }
+            public int ID { get; set; }
+            
+        }
+        public class List17Anser
+    {
+        public string Question { get; set; }
+        public int QuestionID { get; set; }
+        public string TextAnswer { get; set; }
+        public string Value { get; set; }
+        public string Score { get; set; }
+    }
+        public class List16
+        {
+            public string uniqueCode { get; set; }
+            public int ID { get; set; }
+            public string TypeQuestion { get; set; }
+            public string CodeQuestion { get; set; }
+            public string Time { get; set; }
+            public string Description { get; set; }
+        }
+    }
+}
