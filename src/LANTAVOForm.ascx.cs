@@ -24,12 +24,19 @@ namespace ObnoRia.LANTAVOForm
             editors.Add(editor);
             return new EditorPartCollection(base.CreateEditorParts(), editors);
         }
+        [Personalizable(PersonalizationScope.Shared)]
         public string _masterlist { get; set; }
+        [Personalizable(PersonalizationScope.Shared)]
         public string _Detaillsit { get; set; }
+        [Personalizable(PersonalizationScope.Shared)]
         public string _AzmonList { get; set; }
+        [Personalizable(PersonalizationScope.Shared)]
         public string _AzmonDetail { get; set; }
+        [Personalizable(PersonalizationScope.Shared)]
         public string _codeazmoon { get; set; }
+        [Personalizable(PersonalizationScope.Shared)]
         public string _typeazmmon { get; set; }
+        [Personalizable(PersonalizationScope.Shared)]
         public string _PerGuid { get; set; }
         protected override void OnInit(EventArgs e)
         {
@@ -241,8 +248,8 @@ namespace ObnoRia.LANTAVOForm
                             itemmaster["Answer"] = LGozineha.Text;
                             itemmaster["Value"] = LGozineha.ToolTip;
                             itemmaster["Score"] = LGozineha.CssClass;
-                            SumValues = (!string.IsNullOrEmpty(LGozineha.CssClass) ? Convert.ToInt32(LGozineha.CssClass) : 0) + SumValues;
-                            SumScores = (!string.IsNullOrEmpty(LGozineha.ToolTip) ? Convert.ToInt32(LGozineha.ToolTip) : 0) + SumScores;
+                            SumValues = (!string.IsNullOrEmpty(LGozineha.ToolTip) ? Convert.ToInt32(LGozineha.ToolTip) : 0) + SumValues;
+                            SumScores = (!string.IsNullOrEmpty(LGozineha.CssClass) ? Convert.ToInt32(LGozineha.CssClass) : 0) + SumScores;
                             itemmaster["MasterID"] = itemmasterID;
                             itemmaster["CodeQuestion"] = _codeazmoon;
                             itemmaster.Update();

@@ -67,18 +67,14 @@ public static class Site
     public static XElement List(string title, XElement root = null) =>
         (root ?? XDocument.Load(DataFile).Root).Elements("List").Single(l => (string)l.Attribute("Title") == title);
 
-    // Opens `query` on Default.aspx, or on a copy of it whose exam type setting is `type`.
-    public static Page Open(string query = "", string type = null)
+    // Opens `query` on Default.aspx, whose exam type setting is "آزمون", or on a copy of it with another type.
+    public static Page Open(string query = "", string type = "آزمون")
     {
         var page = "Default.aspx";
-        if (type != null)
+        if (type != "آزمون")
         {
             page = "Typed.aspx";
-            var text = File.ReadAllText(Path.Combine(Dir, "Default.aspx")).Replace("_typeazmmon=\"آزمون\"", "_typeazmmon=\"" + type + "\"");
-            if (!File.Exists(Path.Combine(Dir, page)) || File.ReadAllText(Path.Combine(Dir, page)) != text)
-            {
-                File.WriteAllText(Path.Combine(Dir, page), text);
-            }
+            File.WriteAllText(Path.Combine(Dir, page), File.ReadAllText(Path.Combine(Dir, "Default.aspx")).Replace("_typeazmmon=\"آزمون\"", "_typeazmmon=\"" + type + "\""));
         }
         var url = Url + page + query;
         return new Page { Url = url, Html = Read(Http.GetAsync(url).Result) };
