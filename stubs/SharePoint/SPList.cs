@@ -45,10 +45,10 @@ namespace Microsoft.SharePoint
 
         public SPListItemCollection GetItems(SPQuery query)
         {
-            var where = string.IsNullOrEmpty(query.Query) ? null : XElement.Parse("<Query>" + query.Query + "</Query>").Element("Where");
+            var condition = string.IsNullOrEmpty(query.Query) ? null : XElement.Parse("<Query>" + query.Query + "</Query>").Element("Where").Elements().Single();
             return new SPListItemCollection(list.Elements("Item")
                 .Select(i => new SPListItem(this, i))
-                .Where(i => where == null || Matches(where.Elements().Single(), i))
+                .Where(i => condition == null || Matches(condition, i))
                 .OrderBy(i => i.ID)
                 .ToList());
         }
