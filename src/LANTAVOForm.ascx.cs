@@ -152,8 +152,10 @@ namespace ObnoRia.LANTAVOForm
             }
             catch
             {
-                
-                
+                txtmssage.Text = "در بارگذاری اطلاعات خطایی رخ داد.";
+                SAdescription.Visible = false;
+                showsoalatNazar.Visible = false;
+                massageshow.Visible = true;
             }
         }
         protected void btnSnd_Click(object sender, EventArgs e)
@@ -216,7 +218,7 @@ namespace ObnoRia.LANTAVOForm
                             itemmaster = ListDetaillsit.AddItem();
                             itemmaster["Title"] = lSolat.Text.Length > 254 ? lSolat.Text.Substring(0, 253) : lSolat.Text;
                             itemmaster["FullQ"] = lSolat.Text;
-                            itemmaster["Answer"] = LGozineha.Text;
+                            itemmaster["Answer"] = HttpUtility.HtmlDecode(LGozineha.Text);
                             itemmaster["Value"] = LGozineha.ToolTip;
                             itemmaster["Score"] = LGozineha.CssClass;
 
@@ -245,7 +247,7 @@ namespace ObnoRia.LANTAVOForm
                             itemmaster = ListDetaillsit.AddItem();
                             itemmaster["Title"] = lSolat.Text.Length > 254 ? lSolat.Text.Substring(0, 253) : lSolat.Text;
                             itemmaster["FullQ"] = lSolat.Text;
-                            itemmaster["Answer"] = LGozineha.Text;
+                            itemmaster["Answer"] = HttpUtility.HtmlDecode(LGozineha.Text);
                             itemmaster["Value"] = LGozineha.ToolTip;
                             itemmaster["Score"] = LGozineha.CssClass;
                             SumValues = (!string.IsNullOrEmpty(LGozineha.ToolTip) ? Convert.ToInt32(LGozineha.ToolTip) : 0) + SumValues;
@@ -305,8 +307,10 @@ namespace ObnoRia.LANTAVOForm
         {
             SPSecurity.RunWithElevatedPrivileges(delegate ()
             {
-                web = new SPSite(web.Site.ID).OpenWeb(web.ID);
+                SPSite site = new SPSite(web.Site.ID);
+                web = site.OpenWeb(web.ID);
                 web.AllowUnsafeUpdates = true;
+                Unload += delegate { web.Dispose(); site.Dispose(); };
             });
             return web;
         }
@@ -440,10 +444,10 @@ namespace ObnoRia.LANTAVOForm
                             Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
                             RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
                             Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
-                            LGozineha.Text = List[j].TextAnswer;
-                            LGozineha.ToolTip = List[j].Score;
-                            LGozineha.CssClass = List[j].Value;
-                            LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + List[j].TextAnswer + "</td></tr></table></label>";
+                            LGozineha.Text = HttpUtility.HtmlEncode(List[j].TextAnswer);
+                            LGozineha.ToolTip = List[j].Value;
+                            LGozineha.CssClass = List[j].Score;
+                            LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + HttpUtility.HtmlEncode(List[j].TextAnswer) + "</td></tr></table></label>";
                             var onclickchecked1 = "SetUniqueRadioButton('Repeater2.*valid" + List17[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);
                             Rchecked.GroupName = "valid" + List17[i].ID;
@@ -499,10 +503,10 @@ namespace ObnoRia.LANTAVOForm
                             Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
                             RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
                             Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
-                            LGozineha.Text =  List[j].TextAnswer;
-                            LGozineha.ToolTip =  List[j].Score;
-                            LGozineha.CssClass =List[j].Value;
-                              LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + List[j].TextAnswer + "</td></tr></table></label>";
+                            LGozineha.Text =  HttpUtility.HtmlEncode(List[j].TextAnswer);
+                            LGozineha.ToolTip =  List[j].Value;
+                            LGozineha.CssClass =List[j].Score;
+                              LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + HttpUtility.HtmlEncode(List[j].TextAnswer) + "</td></tr></table></label>";
                             
                             var onclickchecked1 = "SetUniqueRadioButton('Repeater4.*valid" + List17[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);

@@ -25,6 +25,9 @@ public class FormTests
         Site.Data(root => Site.List("Permissions", root).Element("Item").SetAttributeValue("ExamLkp", "2;#آزمون دیگر"));
         var page = Site.Open();
         Assert.True(page.Shows("شما مجوز شرکت در این آزمون را ندارید.") && !page.Shows(Start));
+        Site.Data(root => Site.List("Permissions", root).Remove());
+        page = Site.Open();
+        Assert.True(page.Shows("در بارگذاری اطلاعات خطایی رخ داد.") && !page.Shows(Start));
         Site.Data(root =>
         {
             Site.List("Permissions", root).RemoveNodes();
@@ -76,14 +79,19 @@ public class FormTests
     {
         foreach (var (type, shown, hidden) in new[] { ("مسابقه", "Repeater1_", "Repeater3_"), ("آزمون", "Repeater3_", "Repeater1_") })
         {
-            Site.Data(root => Exam(root).SetAttributeValue("TypeQuestion", type));
+            Site.Data(root =>
+            {
+                Exam(root).SetAttributeValue("TypeQuestion", type);
+                Site.List("Questions", root).Elements("Item").Last().SetAttributeValue("TextAnswer2", "<b>۴</b>");
+            });
             var page = Site.Open(type: type).Click(Start);
-            Assert.True(page.Shows(shown) && !page.Shows(hidden));
-            page = page.Click(Send, ["تهران", "۴"]);
+            Assert.True(page.Shows(shown) && !page.Shows(hidden) && !page.Shows("<b>۴</b>"));
+            page = page.Click(Send, ["تهران", "&lt;b&gt;۴&lt;/b&gt;"]);
             Assert.True(page.Shows("اطلاعات شما با موفقیت ارسال گردید."));
             var result = Rows("Results").Single();
             var answers = Rows("Answers");
-            Assert.Equal(["تهران", "۴"], answers.Select(a => (string)a.Attribute("Answer")));
+            Assert.Equal(["تهران", "<b>۴</b>"], answers.Select(a => (string)a.Attribute("Answer")));
+            Assert.All(answers, a => Assert.Equal(("1", "10"), ((string)a.Attribute("Value"), (string)a.Attribute("Score"))));
             Assert.All(answers, a => Assert.Equal(((string)result.Attribute("ID"), "1001"), ((string)a.Attribute("MasterID"), (string)a.Attribute("CodeQuestion"))));
             Assert.Equal(answers.Sum(a => (int)a.Attribute("Value")), (int)result.Attribute("SumValues"));
             Assert.Equal(answers.Sum(a => (int)a.Attribute("Score")), (int)result.Attribute("SumScores"));

@@ -30,7 +30,7 @@ namespace Microsoft.SharePoint
         }
     }
 
-    public class SPSite
+    public class SPSite : IDisposable
     {
         public SPSite(Guid id)
         {
@@ -43,9 +43,14 @@ namespace Microsoft.SharePoint
         {
             return SPContext.Current.Web;
         }
+
+        // The stand-in's site and web hold no connection, only the request's parsed data file.
+        public void Dispose()
+        {
+        }
     }
 
-    public class SPWeb
+    public class SPWeb : IDisposable
     {
         internal readonly string Path;
         internal readonly XDocument Data;
@@ -65,6 +70,10 @@ namespace Microsoft.SharePoint
         public SPListCollection Lists { get; private set; }
         public SPUser CurrentUser { get; private set; }
         public bool AllowUnsafeUpdates { get; set; }
+
+        public void Dispose()
+        {
+        }
     }
 
     public class SPUser
