@@ -447,7 +447,7 @@ namespace ObnoRia.LANTAVOForm
                             LGozineha.Text = HttpUtility.HtmlEncode(List[j].TextAnswer);
                             LGozineha.ToolTip = List[j].Value;
                             LGozineha.CssClass = List[j].Score;
-                            LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + HttpUtility.HtmlEncode(List[j].TextAnswer) + "</td></tr></table></label>";
+                            LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
                             var onclickchecked1 = "SetUniqueRadioButton('Repeater2.*valid" + List17[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);
                             Rchecked.GroupName = "valid" + List17[i].ID;
@@ -506,7 +506,7 @@ namespace ObnoRia.LANTAVOForm
                             LGozineha.Text =  HttpUtility.HtmlEncode(List[j].TextAnswer);
                             LGozineha.ToolTip =  List[j].Value;
                             LGozineha.CssClass =List[j].Score;
-                              LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + HttpUtility.HtmlEncode(List[j].TextAnswer) + "</td></tr></table></label>";
+                              LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
                             
                             var onclickchecked1 = "SetUniqueRadioButton('Repeater4.*valid" + List17[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);
