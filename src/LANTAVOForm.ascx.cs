@@ -328,14 +328,14 @@ namespace ObnoRia.LANTAVOForm
                 showsoalatNazar.Visible = true;
                 var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
                 var listDetail = currentthWeb.Lists[new Guid(this._AzmonDetail)];
-                var QList17 = new SPQuery();
-                QList17.Query = "<Where><Eq><FieldRef Name='MasterQuestion' LookupId='TRUE' /><Value Type='Lookup'>" + LDescriptn.ToolTip + "</Value></Eq></Where>";
-                var itemListDetail = listDetail.GetItems(QList17);
-                var List17 = new List<List17>();
-                var List17Anser = new List<List17Anser>();
+                var questionQuery = new SPQuery();
+                questionQuery.Query = "<Where><Eq><FieldRef Name='MasterQuestion' LookupId='TRUE' /><Value Type='Lookup'>" + LDescriptn.ToolTip + "</Value></Eq></Where>";
+                var itemListDetail = listDetail.GetItems(questionQuery);
+                var questions = new List<QuestionItem>();
+                var answers = new List<AnswerItem>();
                 foreach (SPListItem item in itemListDetail)
                 {
-                    List17.Add(new List17()
+                    questions.Add(new QuestionItem()
                     {
                         Question = item["Question"] != null ? item["Question"].ToString() : "",
                         QuestionID = item["MasterQuestion"] != null ? new SPFieldLookupValue(item["MasterQuestion"].ToString()).LookupId : 0,
@@ -346,7 +346,7 @@ namespace ObnoRia.LANTAVOForm
                    
                     if (item["TextAnswer1"] != null)
                     {
-                        List17Anser.Add(new List17Anser
+                        answers.Add(new AnswerItem
                         {
                             Question = item["Question"] != null ? item["Question"].ToString() : "",
                             QuestionID = item.ID,
@@ -357,7 +357,7 @@ namespace ObnoRia.LANTAVOForm
                     }
                     if (item["TextAnswer2"] != null)
                     {
-                        List17Anser.Add(new List17Anser
+                        answers.Add(new AnswerItem
                         {
                             Question = item["Question"] != null ? item["Question"].ToString() : "",
                             QuestionID = item.ID,
@@ -368,7 +368,7 @@ namespace ObnoRia.LANTAVOForm
                     }
                     if (item["TextAnswer3"] != null)
                     {
-                        List17Anser.Add(new List17Anser
+                        answers.Add(new AnswerItem
                         {
                             Question = item["Question"] != null ? item["Question"].ToString() : "",
                             QuestionID = item.ID,
@@ -379,7 +379,7 @@ namespace ObnoRia.LANTAVOForm
                     }
                     if (item["TextAnswer4"] != null)
                     {
-                        List17Anser.Add(new List17Anser
+                        answers.Add(new AnswerItem
                         {
                             Question = item["Question"] != null ? item["Question"].ToString() : "",
                             QuestionID = item.ID,
@@ -390,7 +390,7 @@ namespace ObnoRia.LANTAVOForm
                     }
                     if (item["TextAnswer5"] != null)
                     {
-                        List17Anser.Add(new List17Anser
+                        answers.Add(new AnswerItem
                         {
                             Question = item["Question"] != null ? item["Question"].ToString() : "",
                             QuestionID = item.ID,
@@ -407,21 +407,21 @@ namespace ObnoRia.LANTAVOForm
                 if (_typeazmmon == "مسابقه")
                 {
                     string[] Alef = { "الف", "ب", "ج", "د", "ه" };
-                    Repeater1.DataSource = List17;
+                    Repeater1.DataSource = questions;
                     Repeater1.DataBind();
-                    for (int i = 0; i < List17.Count; i++)
+                    for (int i = 0; i < questions.Count; i++)
                     {
                         Label lSolat = (Label)Repeater1.Items[i].FindControl("lSolat");
                         Repeater Rgozineha = (Repeater)Repeater1.Items[i].FindControl("Repeater2");
                         Label NumberSoal = (Label)Repeater1.Items[i].FindControl("NumberSoal");
                         NumberSoal.Text = (i + 1).ToString();
-                        lSolat.Text = List17[i].Question;
-                        lSolat.ToolTip = List17[i].QuestionID.ToString();
-                        var List = List17Anser.FindAll(m => m.QuestionID == List17[i].ID);
+                        lSolat.Text = questions[i].Question;
+                        lSolat.ToolTip = questions[i].QuestionID.ToString();
+                        var questionAnswers = answers.FindAll(m => m.QuestionID == questions[i].ID);
 
-                        Rgozineha.DataSource = List;
+                        Rgozineha.DataSource = questionAnswers;
                         Rgozineha.DataBind();
-                        for (int j = 0; j < List.Count; j++)
+                        for (int j = 0; j < questionAnswers.Count; j++)
                         {
                             switch (j)
                             {
@@ -444,13 +444,13 @@ namespace ObnoRia.LANTAVOForm
                             Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
                             RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
                             Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
-                            LGozineha.Text = HttpUtility.HtmlEncode(List[j].TextAnswer);
-                            LGozineha.ToolTip = List[j].Value;
-                            LGozineha.CssClass = List[j].Score;
+                            LGozineha.Text = HttpUtility.HtmlEncode(questionAnswers[j].TextAnswer);
+                            LGozineha.ToolTip = questionAnswers[j].Value;
+                            LGozineha.CssClass = questionAnswers[j].Score;
                             LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
-                            var onclickchecked1 = "SetUniqueRadioButton('Repeater2.*valid" + List17[i].ID + "',this)";
+                            var onclickchecked1 = "SetUniqueRadioButton('Repeater2.*valid" + questions[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);
-                            Rchecked.GroupName = "valid" + List17[i].ID;
+                            Rchecked.GroupName = "valid" + questions[i].ID;
                         }
 
                     }
@@ -465,22 +465,22 @@ namespace ObnoRia.LANTAVOForm
                 }
                 else
                 {
-                    Repeater3.DataSource = List17;
+                    Repeater3.DataSource = questions;
                     Repeater3.DataBind();
                     string[] Alef = { "الف", "ب", "ج", "د", "ه" };
-                    for (int i = 0; i < List17.Count; i++)
+                    for (int i = 0; i < questions.Count; i++)
                     {
                         Label lSolat = (Label)Repeater3.Items[i].FindControl("lSolat");
                         Repeater Rgozineha = (Repeater)Repeater3.Items[i].FindControl("Repeater4");
                         Label NumberSoal = (Label)Repeater3.Items[i].FindControl("NumberSoal");
                         NumberSoal.Text = (i + 1).ToString();
-                        lSolat.Text = List17[i].Question;
-                        lSolat.ToolTip = List17[i].QuestionID.ToString();
-                        var List = List17Anser.FindAll(m => m.QuestionID == List17[i].ID);
+                        lSolat.Text = questions[i].Question;
+                        lSolat.ToolTip = questions[i].QuestionID.ToString();
+                        var questionAnswers = answers.FindAll(m => m.QuestionID == questions[i].ID);
 
-                        Rgozineha.DataSource = List;
+                        Rgozineha.DataSource = questionAnswers;
                         Rgozineha.DataBind();
-                        for (int j = 0; j < List.Count; j++)
+                        for (int j = 0; j < questionAnswers.Count; j++)
                         {
                             switch (j)
                             {
@@ -503,14 +503,14 @@ namespace ObnoRia.LANTAVOForm
                             Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
                             RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
                             Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
-                            LGozineha.Text =  HttpUtility.HtmlEncode(List[j].TextAnswer);
-                            LGozineha.ToolTip =  List[j].Value;
-                            LGozineha.CssClass =List[j].Score;
+                            LGozineha.Text =  HttpUtility.HtmlEncode(questionAnswers[j].TextAnswer);
+                            LGozineha.ToolTip =  questionAnswers[j].Value;
+                            LGozineha.CssClass =questionAnswers[j].Score;
                               LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
                             
-                            var onclickchecked1 = "SetUniqueRadioButton('Repeater4.*valid" + List17[i].ID + "',this)";
+                            var onclickchecked1 = "SetUniqueRadioButton('Repeater4.*valid" + questions[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);
-                            Rchecked.GroupName = "valid" + List17[i].ID;
+                            Rchecked.GroupName = "valid" + questions[i].ID;
                         }
 
                     }
@@ -525,14 +525,14 @@ namespace ObnoRia.LANTAVOForm
             }
             
         }
-        public class List17
+        public class QuestionItem
         {
             public string Question { get; set; }
             public int QuestionID { get; set; }
             public int ID { get; set; }
             
         }
-        public class List17Anser
+        public class AnswerItem
     {
         public string Question { get; set; }
         public int QuestionID { get; set; }
@@ -540,7 +540,7 @@ namespace ObnoRia.LANTAVOForm
         public string Value { get; set; }
         public string Score { get; set; }
     }
-        public class List16
+        public class ExamItem
         {
             public string uniqueCode { get; set; }
             public int ID { get; set; }
