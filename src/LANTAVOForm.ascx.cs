@@ -48,13 +48,13 @@ namespace ObnoRia.LANTAVOForm
         {
             try
             {
-                var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
+                var elevatedWeb = GetElevatedWeb(SPContext.Current.Web);
                 var itemAzmonID= this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
                 var itemAzmoncod = this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
-                var AzmonListobj = currentthWeb.Lists[new Guid(this._AzmonList)];
-                var masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
+                var AzmonListobj = elevatedWeb.Lists[new Guid(this._AzmonList)];
+                var masterlistobj = elevatedWeb.Lists[new Guid(this._masterlist)];
                
-                var currentfront = SPContext.Current.Web;
+                var currentWeb = SPContext.Current.Web;
                 SPQuery QAzmon;
               
                 SPListItemCollection itemsAzmon;
@@ -114,8 +114,8 @@ namespace ObnoRia.LANTAVOForm
                     if (!PermissionPeople && !string.IsNullOrEmpty(this._PerGuid))
                     {
                         
-                        var ListPermissinObj = currentthWeb.Lists[new Guid(this._PerGuid)];
-                        string StripUsername = StripDomain(currentfront.CurrentUser.LoginName);
+                        var ListPermissinObj = elevatedWeb.Lists[new Guid(this._PerGuid)];
+                        string StripUsername = StripDomain(currentWeb.CurrentUser.LoginName);
                         QAzmon.Query = "<Where><And><Eq><FieldRef Name='Title' /><Value Type='Text'>" + StripUsername + "</Value></Eq><Eq><FieldRef Name='ExamLkp' LookupId='TRUE' /><Value Type='Lookup'>" + itemAzmonID 
                      
                                  
@@ -139,7 +139,7 @@ namespace ObnoRia.LANTAVOForm
                 QAzmon.Query = "<Where><And><Eq><FieldRef Name='CodeMeli' /><Value Type='Text'>"+StripDomain(SPContext.Current.Web.CurrentUser.LoginName)+"</Value></Eq><Or><Eq><FieldRef Name='CodeQuestion' /><Value Type='Text'>" + SecurityElement.Escape(_codeazmoon) + "</Value></Eq>"+
                                " <Eq><FieldRef Name='IDQuestion' /><Value Type='Text'>" + SecurityElement.Escape(itemAzmonID)+ "</Value></Eq>" 
                                  + "</Or></And></Where>";
-                masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
+                masterlistobj = elevatedWeb.Lists[new Guid(this._masterlist)];
                 itemsAzmon = masterlistobj.GetItems(QAzmon);
                 if (itemsAzmon.Count != 0)
                 {
@@ -163,20 +163,20 @@ namespace ObnoRia.LANTAVOForm
             string azmonCode=this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
             string itemAzmonID = this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
 
-            var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
+            var elevatedWeb = GetElevatedWeb(SPContext.Current.Web);
             if (azmonCode != "")
             {
                 _codeazmoon = azmonCode;
             }
             else if (!string.IsNullOrEmpty(itemAzmonID))
             {
-                var AzmonListobj = currentthWeb.Lists[new Guid(this._AzmonList)];
+                var AzmonListobj = elevatedWeb.Lists[new Guid(this._AzmonList)];
                 var itemsAzmone = AzmonListobj.GetItemById(Convert.ToInt32(itemAzmonID));
                 _codeazmoon = itemsAzmone["CodeQuestion"] != null ? itemsAzmone["CodeQuestion"].ToString() : "";
             }
            
-            var masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
-            var ListDetaillsit = currentthWeb.Lists[new Guid(this._Detaillsit)];
+            var masterlistobj = elevatedWeb.Lists[new Guid(this._masterlist)];
+            var ListDetaillsit = elevatedWeb.Lists[new Guid(this._Detaillsit)];
             string currentUserCode = StripDomain(SPContext.Current.Web.CurrentUser.LoginName);
             SPListItem itemmaster = null;
             if (!string.IsNullOrEmpty(Hitemid.Value))
@@ -275,7 +275,7 @@ namespace ObnoRia.LANTAVOForm
             string itemAzmonID = this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
            
 
-            var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
+            var elevatedWeb = GetElevatedWeb(SPContext.Current.Web);
             if (azmonCode != "")
             {
                 _codeazmoon = azmonCode;
@@ -283,14 +283,14 @@ namespace ObnoRia.LANTAVOForm
             }
             else if (!string.IsNullOrEmpty(itemAzmonID))
             {
-                var AzmonListobj = currentthWeb.Lists[new Guid(this._AzmonList)];
+                var AzmonListobj = elevatedWeb.Lists[new Guid(this._AzmonList)];
                 var itemsAzmone = AzmonListobj.GetItemById(Convert.ToInt32(itemAzmonID));
                 _codeazmoon = itemsAzmone["CodeQuestion"] != null ? itemsAzmone["CodeQuestion"].ToString() : "";
             }
           
 
-            var masterlistobj = currentthWeb.Lists[new Guid(this._masterlist)];
-            var ListDetaillsit = currentthWeb.Lists[new Guid(this._Detaillsit)];
+            var masterlistobj = elevatedWeb.Lists[new Guid(this._masterlist)];
+            var ListDetaillsit = elevatedWeb.Lists[new Guid(this._Detaillsit)];
             SPListItem itemmaster = masterlistobj.AddItem();
             itemmaster["IDQuestion"] = LDescriptn.ToolTip;
             itemmaster["TypeQuestion"] = _typeazmmon;
@@ -326,8 +326,8 @@ namespace ObnoRia.LANTAVOForm
             {
                 SAdescription.Visible = false;
                 showsoalatNazar.Visible = true;
-                var currentthWeb = GetElevatedWeb(SPContext.Current.Web);
-                var listDetail = currentthWeb.Lists[new Guid(this._AzmonDetail)];
+                var elevatedWeb = GetElevatedWeb(SPContext.Current.Web);
+                var listDetail = elevatedWeb.Lists[new Guid(this._AzmonDetail)];
                 var questionQuery = new SPQuery();
                 questionQuery.Query = "<Where><Eq><FieldRef Name='MasterQuestion' LookupId='TRUE' /><Value Type='Lookup'>" + LDescriptn.ToolTip + "</Value></Eq></Where>";
                 var itemListDetail = listDetail.GetItems(questionQuery);
