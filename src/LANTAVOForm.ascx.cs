@@ -49,8 +49,8 @@ namespace ObnoRia.LANTAVOForm
             try
             {
                 var elevatedWeb = GetElevatedWeb(SPContext.Current.Web);
-                var itemAzmonID= this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
-                var itemAzmoncod = this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
+                var itemAzmonID= this.Page.Request["ItemID"] ?? "";
+                var itemAzmoncod = this.Page.Request["ItemCode"] ?? "";
                 var AzmonListobj = elevatedWeb.Lists[new Guid(this._AzmonList)];
                 var masterlistobj = elevatedWeb.Lists[new Guid(this._masterlist)];
                
@@ -83,7 +83,7 @@ namespace ObnoRia.LANTAVOForm
                         {
                             Ldestxt.Text = itemsAzmon[0]["Description"] != null ? itemsAzmon[0]["Description"].ToString() : "";
                             HiHasitem.Value = itemsAzmon[0]["Mtimes"] != null ? Convert.ToBoolean(itemsAzmon[0]["Mtimes"].ToString()).ToString().ToLower() : "false";
-                            LDescriptn.Text = txtAzmon.Text = itemsAzmon[0].Title;
+                            LDescriptn.Text = itemsAzmon[0].Title;
                             txtAzmon.Text = _typeazmmon + " " + itemsAzmon[0].Title;
                             Ltime.Text = itemsAzmon[0]["Time"] != null ? "<div>مدت شرکت در این آزمون " + itemsAzmon[0]["Time"].ToString() + " دقیقه می باشد</div>" : "";
                             HFTimer.Value = itemsAzmon[0]["Time"] != null ? itemsAzmon[0]["Time"].ToString() : "";
@@ -139,7 +139,6 @@ namespace ObnoRia.LANTAVOForm
                 QAzmon.Query = "<Where><And><Eq><FieldRef Name='CodeMeli' /><Value Type='Text'>"+StripDomain(SPContext.Current.Web.CurrentUser.LoginName)+"</Value></Eq><Or><Eq><FieldRef Name='CodeQuestion' /><Value Type='Text'>" + SecurityElement.Escape(_codeazmoon) + "</Value></Eq>"+
                                " <Eq><FieldRef Name='IDQuestion' /><Value Type='Text'>" + SecurityElement.Escape(itemAzmonID)+ "</Value></Eq>" 
                                  + "</Or></And></Where>";
-                masterlistobj = elevatedWeb.Lists[new Guid(this._masterlist)];
                 itemsAzmon = masterlistobj.GetItems(QAzmon);
                 if (itemsAzmon.Count != 0)
                 {
@@ -160,8 +159,8 @@ namespace ObnoRia.LANTAVOForm
         }
         protected void btnSnd_Click(object sender, EventArgs e)
         {
-            string azmonCode=this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
-            string itemAzmonID = this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
+            string azmonCode=this.Page.Request["ItemCode"] ?? "";
+            string itemAzmonID = this.Page.Request["ItemID"] ?? "";
 
             var elevatedWeb = GetElevatedWeb(SPContext.Current.Web);
             if (azmonCode != "")
@@ -271,8 +270,8 @@ namespace ObnoRia.LANTAVOForm
         }
         public void saveitem()
         {
-            string azmonCode = this.Page.Request["ItemCode"] != null ? this.Page.Request["ItemCode"].ToString() : "";
-            string itemAzmonID = this.Page.Request["ItemID"] != null ? this.Page.Request["ItemID"].ToString() : "";
+            string azmonCode = this.Page.Request["ItemCode"] ?? "";
+            string itemAzmonID = this.Page.Request["ItemID"] ?? "";
            
 
             var elevatedWeb = GetElevatedWeb(SPContext.Current.Web);
@@ -290,7 +289,6 @@ namespace ObnoRia.LANTAVOForm
           
 
             var masterlistobj = elevatedWeb.Lists[new Guid(this._masterlist)];
-            var ListDetaillsit = elevatedWeb.Lists[new Guid(this._Detaillsit)];
             SPListItem itemmaster = masterlistobj.AddItem();
             itemmaster["IDQuestion"] = LDescriptn.ToolTip;
             itemmaster["TypeQuestion"] = _typeazmmon;
@@ -298,8 +296,7 @@ namespace ObnoRia.LANTAVOForm
             itemmaster["CodeMeli"] = StripDomain(SPContext.Current.Web.CurrentUser.LoginName);
            itemmaster["Title"] = txtAzmon.Text.Length < 253 ? txtAzmon.Text : txtAzmon.Text.Substring(0, 252);
            itemmaster.Update();
-           int itemmasterID = itemmaster.ID;
-            Hitemid.Value = itemmasterID.ToString();
+            Hitemid.Value = itemmaster.ID.ToString();
         }
 
         // get web
