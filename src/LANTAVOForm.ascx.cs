@@ -420,31 +420,13 @@ namespace ObnoRia.LANTAVOForm
                         Rgozineha.DataBind();
                         for (int j = 0; j < questionAnswers.Count; j++)
                         {
-                            switch (j)
-                            {
-                                case 0:
-                                    Alef[0] = "الف";
-                                    break;
-                                case 1:
-                                    Alef[0] = "ب";
-                                    break;
-                                case 2:
-                                    Alef[0] = "ج";
-                                    break;
-                                case 3:
-                                    Alef[0] = "د";
-                                    break;
-                                case 4:
-                                    Alef[0] = "ه";
-                                    break;
-                            }
                             Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
                             RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
                             Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
                             LGozineha.Text = HttpUtility.HtmlEncode(questionAnswers[j].TextAnswer);
                             LGozineha.ToolTip = questionAnswers[j].Value;
                             LGozineha.CssClass = questionAnswers[j].Score;
-                            LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
+                            LitLGozineha.Text = " <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[j] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
                             var onclickchecked1 = "SetUniqueRadioButton('Repeater2.*valid" + questions[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);
                             Rchecked.GroupName = "valid" + questions[i].ID;
@@ -479,31 +461,13 @@ namespace ObnoRia.LANTAVOForm
                         Rgozineha.DataBind();
                         for (int j = 0; j < questionAnswers.Count; j++)
                         {
-                            switch (j)
-                            {
-                                case 0:
-                                    Alef[0] = "الف";
-                                    break;
-                                case 1:
-                                    Alef[0] = "ب";
-                                    break;
-                                case 2:
-                                    Alef[0] = "ج";
-                                    break;
-                                case 3:
-                                    Alef[0] = "د";
-                                    break;
-                                case 4:
-                                    Alef[0] = "ه";
-                                    break;
-                            }
                             Label LGozineha = (Label)Rgozineha.Items[j].FindControl("LGozineha");
                             RadioButton Rchecked = (RadioButton)Rgozineha.Items[j].FindControl("Rchecked");
                             Literal LitLGozineha = (Literal)Rgozineha.Items[j].FindControl("LitLGozineha");
                             LGozineha.Text =  HttpUtility.HtmlEncode(questionAnswers[j].TextAnswer);
                             LGozineha.ToolTip =  questionAnswers[j].Value;
                             LGozineha.CssClass =questionAnswers[j].Score;
-                              LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[0] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
+                              LitLGozineha.Text=" <label for=\"" + Rchecked.ClientID + "\" class='labelhover'><table cellspacing='0' cellpadding='0'><tr><td style='padding: 6px; background-color: rgba(198, 198, 198, 1);width:30px;'>" + Alef[j] + "</td><td style='padding: 0px 10px;'>" + LGozineha.Text + "</td></tr></table></label>";
                             
                             var onclickchecked1 = "SetUniqueRadioButton('Repeater4.*valid" + questions[i].ID + "',this)";
                             Rchecked.Attributes.Add("onclick", onclickchecked1);
