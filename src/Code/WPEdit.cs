@@ -14,20 +14,20 @@ namespace ObnoRia.LANTAVOForm.Code
     class WPEdit : EditorPart
     {
 
-        private Microsoft.SharePoint.Mobile.Controls.Label lblSiteUrl;
-        private Microsoft.SharePoint.Mobile.Controls.TextBox txtSiteUrl;
-        Microsoft.SharePoint.Mobile.Controls.Label lblListGuid;
-        Microsoft.SharePoint.Mobile.Controls.TextBox txtListGuid;
-        private Microsoft.SharePoint.Mobile.Controls.Label lblFavListGuid;
-        Microsoft.SharePoint.Mobile.Controls.TextBox txtFavListGuid;
-        private Microsoft.SharePoint.Mobile.Controls.Label lblgpListGuid;
-        Microsoft.SharePoint.Mobile.Controls.TextBox txtgpListGuid;
-        private Microsoft.SharePoint.Mobile.Controls.Label lblgpListper;
-        Microsoft.SharePoint.Mobile.Controls.TextBox txtgpListper;
-        private Microsoft.SharePoint.Mobile.Controls.Label lblPerListGuid;
-        protected DropDownList ddlLists;
-        private Microsoft.SharePoint.Mobile.Controls.Label lblTextBoxDisplayName;
-        private Microsoft.SharePoint.Mobile.Controls.TextBox txtTextBoxDisplayName;
+        private Microsoft.SharePoint.Mobile.Controls.Label lblMasterList;
+        private Microsoft.SharePoint.Mobile.Controls.TextBox txtMasterList;
+        Microsoft.SharePoint.Mobile.Controls.Label lblDetailList;
+        Microsoft.SharePoint.Mobile.Controls.TextBox txtDetailList;
+        private Microsoft.SharePoint.Mobile.Controls.Label lblExamList;
+        Microsoft.SharePoint.Mobile.Controls.TextBox txtExamList;
+        private Microsoft.SharePoint.Mobile.Controls.Label lblQuestionList;
+        Microsoft.SharePoint.Mobile.Controls.TextBox txtQuestionList;
+        private Microsoft.SharePoint.Mobile.Controls.Label lblPermissionList;
+        Microsoft.SharePoint.Mobile.Controls.TextBox txtPermissionList;
+        private Microsoft.SharePoint.Mobile.Controls.Label lblExamType;
+        protected DropDownList ddlExamType;
+        private Microsoft.SharePoint.Mobile.Controls.Label lblExamCode;
+        private Microsoft.SharePoint.Mobile.Controls.TextBox txtExamCode;
 
         /// <summary>
         /// All controls are built here rather than in CreateChildControls, so they already exist
@@ -36,76 +36,76 @@ namespace ObnoRia.LANTAVOForm.Code
         protected override void OnInit(EventArgs e)
         {
             base.OnInit(e);
-            lblSiteUrl = new Microsoft.SharePoint.Mobile.Controls.Label();
-            txtSiteUrl = new Microsoft.SharePoint.Mobile.Controls.TextBox();
-            txtSiteUrl.Width = Unit.Pixel(350);
+            lblMasterList = new Microsoft.SharePoint.Mobile.Controls.Label();
+            txtMasterList = new Microsoft.SharePoint.Mobile.Controls.TextBox();
+            txtMasterList.Width = Unit.Pixel(350);
 
             // IDs stay fixed so that posted values bind back to the same controls on postback.
             // Changing an ID loses what the user typed.
-            lblSiteUrl.ID = "lblSiteUrl";
-            lblSiteUrl.Text = "شناسه لیست master وارد نمایید";
+            lblMasterList.ID = "lblSiteUrl";
+            lblMasterList.Text = "شناسه لیست master وارد نمایید";
 
-            txtSiteUrl.ID = "txtSiteUrl";
+            txtMasterList.ID = "txtSiteUrl";
 
-            lblListGuid = new Microsoft.SharePoint.Mobile.Controls.Label();
-            txtListGuid = new Microsoft.SharePoint.Mobile.Controls.TextBox();
-            txtListGuid.Width = Unit.Pixel(350);
-            lblListGuid.ID = "lblListGuid";
-            lblListGuid.Text = "شناسه لیست Detail وارد نمایید";
-            txtListGuid.ID = "txtListGuid";
+            lblDetailList = new Microsoft.SharePoint.Mobile.Controls.Label();
+            txtDetailList = new Microsoft.SharePoint.Mobile.Controls.TextBox();
+            txtDetailList.Width = Unit.Pixel(350);
+            lblDetailList.ID = "lblListGuid";
+            lblDetailList.Text = "شناسه لیست Detail وارد نمایید";
+            txtDetailList.ID = "txtListGuid";
 
 
-            lblFavListGuid = new Microsoft.SharePoint.Mobile.Controls.Label();
-            txtFavListGuid = new Microsoft.SharePoint.Mobile.Controls.TextBox();
-            txtFavListGuid.Width = Unit.Pixel(350);
+            lblExamList = new Microsoft.SharePoint.Mobile.Controls.Label();
+            txtExamList = new Microsoft.SharePoint.Mobile.Controls.TextBox();
+            txtExamList.Width = Unit.Pixel(350);
             // This is the only multi-line box. Its value is saved exactly as typed, line breaks
             // included.
-            txtFavListGuid.TextMode = TextBoxMode.MultiLine;
-            lblFavListGuid.ID = "lblFavListGuid";
-            lblFavListGuid.Text = "شناسه لیست لیست آزمون ها وارد نمایید";
-            txtFavListGuid.ID = "txtFavListGuid";
+            txtExamList.TextMode = TextBoxMode.MultiLine;
+            lblExamList.ID = "lblFavListGuid";
+            lblExamList.Text = "شناسه لیست لیست آزمون ها وارد نمایید";
+            txtExamList.ID = "txtFavListGuid";
 
 
-            lblgpListGuid = new Microsoft.SharePoint.Mobile.Controls.Label();
-            txtgpListGuid = new Microsoft.SharePoint.Mobile.Controls.TextBox();
-            txtgpListGuid.Width = Unit.Pixel(350);
-            lblgpListGuid.ID = "lblGpListGuid";
-            lblgpListGuid.Text = "شناسه لیست لیست سوالات وارد نمایید";
-            txtgpListGuid.ID = "txtGpListGuid";
+            lblQuestionList = new Microsoft.SharePoint.Mobile.Controls.Label();
+            txtQuestionList = new Microsoft.SharePoint.Mobile.Controls.TextBox();
+            txtQuestionList.Width = Unit.Pixel(350);
+            lblQuestionList.ID = "lblGpListGuid";
+            lblQuestionList.Text = "شناسه لیست لیست سوالات وارد نمایید";
+            txtQuestionList.ID = "txtGpListGuid";
 
 
-            lblPerListGuid = new Microsoft.SharePoint.Mobile.Controls.Label();
+            lblExamType = new Microsoft.SharePoint.Mobile.Controls.Label();
             // The list is filled before ID and view state apply, so the two items exist on every
             // request, including postbacks.
-            ddlLists = new DropDownList(); PopulateLibraries(ddlLists);
-            lblPerListGuid.ID = "lblPerListGuid";
-            lblPerListGuid.Text = "نوع امتحان را وارد نمایید";
-            ddlLists.ID = "ddlLists";
+            ddlExamType = new DropDownList(); PopulateExamTypes(ddlExamType);
+            lblExamType.ID = "lblPerListGuid";
+            lblExamType.Text = "نوع امتحان را وارد نمایید";
+            ddlExamType.ID = "ddlLists";
 
-            lblTextBoxDisplayName = new Microsoft.SharePoint.Mobile.Controls.Label();
-            txtTextBoxDisplayName = new Microsoft.SharePoint.Mobile.Controls.TextBox();
-            txtTextBoxDisplayName.Width = Unit.Pixel(350);
+            lblExamCode = new Microsoft.SharePoint.Mobile.Controls.Label();
+            txtExamCode = new Microsoft.SharePoint.Mobile.Controls.TextBox();
+            txtExamCode.Width = Unit.Pixel(350);
 
-            lblTextBoxDisplayName.ID = "lblTextBoxDisplayName";
-            lblTextBoxDisplayName.Text = "کد آزمون را وارد نمایید";
+            lblExamCode.ID = "lblTextBoxDisplayName";
+            lblExamCode.Text = "کد آزمون را وارد نمایید";
 
-            txtTextBoxDisplayName.ID = "txtTextBoxDisplayName";
-
-
+            txtExamCode.ID = "txtTextBoxDisplayName";
 
 
-            lblgpListper = new Microsoft.SharePoint.Mobile.Controls.Label();
-            txtgpListper = new Microsoft.SharePoint.Mobile.Controls.TextBox();
-            txtgpListper.Width = Unit.Pixel(350);
-            lblgpListper.ID = "lblgpListper";
-            lblgpListper.Text = "شناسه لیست پرمیشن را وارد نمایید";
-            txtgpListper.ID = "txtgpListper";
+
+
+            lblPermissionList = new Microsoft.SharePoint.Mobile.Controls.Label();
+            txtPermissionList = new Microsoft.SharePoint.Mobile.Controls.TextBox();
+            txtPermissionList.Width = Unit.Pixel(350);
+            lblPermissionList.ID = "lblgpListper";
+            lblPermissionList.Text = "شناسه لیست پرمیشن را وارد نمایید";
+            txtPermissionList.ID = "txtgpListper";
         }
         /// <summary>
         /// Each item's value equals its displayed text. The saved exam type is therefore one of
         /// these two exact strings.
         /// </summary>
-        private void PopulateLibraries(DropDownList ddlInput)
+        private void PopulateExamTypes(DropDownList ddlInput)
         {
             try
             {
@@ -128,36 +128,36 @@ namespace ObnoRia.LANTAVOForm.Code
         {
             base.CreateChildControls();
 
-            this.Controls.Add(lblSiteUrl);
-            Controls.Add(txtSiteUrl);
+            this.Controls.Add(lblMasterList);
+            Controls.Add(txtMasterList);
             Controls.Add(new LiteralControl("<br/>"));
 
 
-            this.Controls.Add(lblListGuid);
-            Controls.Add(txtListGuid);
+            this.Controls.Add(lblDetailList);
+            Controls.Add(txtDetailList);
             Controls.Add(new LiteralControl("<br/>"));
 
 
-            this.Controls.Add(lblFavListGuid);
-            Controls.Add(txtFavListGuid);
+            this.Controls.Add(lblExamList);
+            Controls.Add(txtExamList);
             Controls.Add(new LiteralControl("<br/>"));
 
-            this.Controls.Add(lblgpListGuid);
-            Controls.Add(txtgpListGuid);
+            this.Controls.Add(lblQuestionList);
+            Controls.Add(txtQuestionList);
             Controls.Add(new LiteralControl("<br/>"));
 
 
 
-            this.Controls.Add(lblgpListper);
-            Controls.Add(txtgpListper);
+            this.Controls.Add(lblPermissionList);
+            Controls.Add(txtPermissionList);
             Controls.Add(new LiteralControl("<br/>"));
 
-            this.Controls.Add(lblPerListGuid);
-            Controls.Add(ddlLists);
+            this.Controls.Add(lblExamType);
+            Controls.Add(ddlExamType);
             Controls.Add(new LiteralControl("<br/>"));
 
-            this.Controls.Add(lblTextBoxDisplayName);
-            Controls.Add(txtTextBoxDisplayName);
+            this.Controls.Add(lblExamCode);
+            Controls.Add(txtExamCode);
             Controls.Add(new LiteralControl("<br/>"));
         }
 
@@ -171,15 +171,15 @@ namespace ObnoRia.LANTAVOForm.Code
 
             if (wp != null)
             {
-                wp._masterlist = txtSiteUrl.Text;
-                wp._Detaillsit = txtListGuid.Text;
-                wp._AzmonList = txtFavListGuid.Text;
-                wp._AzmonDetail = txtgpListGuid.Text;
+                wp._masterlist = txtMasterList.Text;
+                wp._Detaillsit = txtDetailList.Text;
+                wp._AzmonList = txtExamList.Text;
+                wp._AzmonDetail = txtQuestionList.Text;
                 // Stores the selected item's text, one of the two entries added in
-                // PopulateLibraries.
-                wp._typeazmmon = ddlLists.SelectedValue;
-                wp._codeazmoon = txtTextBoxDisplayName.Text;
-                wp._PerGuid = txtgpListper.Text;
+                // PopulateExamTypes.
+                wp._typeazmmon = ddlExamType.SelectedValue;
+                wp._codeazmoon = txtExamCode.Text;
+                wp._PerGuid = txtPermissionList.Text;
 
             }
 
@@ -198,15 +198,15 @@ namespace ObnoRia.LANTAVOForm.Code
 
             if (wp != null)
             {
-                txtSiteUrl.Text = wp._masterlist;
-                txtListGuid.Text = wp._Detaillsit;
-                txtFavListGuid.Text = wp._AzmonList;
-                txtgpListGuid.Text = wp._AzmonDetail;
+                txtMasterList.Text = wp._masterlist;
+                txtDetailList.Text = wp._Detaillsit;
+                txtExamList.Text = wp._AzmonList;
+                txtQuestionList.Text = wp._AzmonDetail;
                 // The stored value must be one of the two list entries. Assigning a value the list
                 // does not contain makes ASP.NET throw.
-                ddlLists.SelectedValue = wp._typeazmmon;
-                txtTextBoxDisplayName.Text = wp._codeazmoon;
-                txtgpListper.Text = wp._PerGuid;
+                ddlExamType.SelectedValue = wp._typeazmmon;
+                txtExamCode.Text = wp._codeazmoon;
+                txtPermissionList.Text = wp._PerGuid;
             }
         }
     }
