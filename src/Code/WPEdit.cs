@@ -107,18 +107,11 @@ namespace ObnoRia.LANTAVOForm.Code
         /// </summary>
         private void PopulateExamTypes(DropDownList ddlInput)
         {
-            try
-            {
-                // Clearing first keeps the list at exactly two entries if this runs more than
-                // once.
-                ddlInput.Items.Clear();
-                ddlInput.Items.Add("نظرسنجی");
-                ddlInput.Items.Add("آزمون");
-            }
-            finally
-            {
-
-            }
+            // Clearing first keeps the list at exactly two entries if this runs more than
+            // once.
+            ddlInput.Items.Clear();
+            ddlInput.Items.Add("نظرسنجی");
+            ddlInput.Items.Add("آزمون");
         }
         /// <summary>
         /// The order of the additions below is the on-screen order. Each field pair is followed by
